@@ -64,13 +64,12 @@ namespace LivestreamAddin.Tests
 			{
 				OAuth oAuth = props.OAuth;
 				string opened = null;
-				OnNextModal(dialog =>
+				ModalsDuring(Find<Button>(props, "btnNConfigure").PerformClick, dialog =>
 				{
 					opened = ((LivestreamAddin.VideoEncodingConfig)dialog).bufferTime;
 					Find<NumericUpDown>(dialog, "numFlashBuffer").Value = 7;
 					Find<Button>(dialog, "btnOK").PerformClick();
 				});
-				Find<Button>(props, "btnNConfigure").PerformClick();
 				Assert.Equal("3", opened);
 				Assert.Equal("7", channel.BufferTime);
 				Assert.Equal("7", Find<Label>(props, "lblNVBufferTime").Text);
@@ -89,7 +88,7 @@ namespace LivestreamAddin.Tests
 				Find<ComboBox>(props, "cboCodec1").SelectedIndex = 1;
 				Find<NumericUpDown>(props, "numMaxBitrate2").Value = 3000;
 				decimal opened = 0, buffer = 0, buffer2 = 0;
-				OnNextModal(dialog =>
+				ModalsDuring(Find<Button>(props, "btnNConfigure").PerformClick, dialog =>
 				{
 					var vec = (QuameLix.ControlLibrary.VideoEncodingConfig)dialog;
 					opened = vec.numBuffer.Value;
@@ -98,7 +97,6 @@ namespace LivestreamAddin.Tests
 					buffer2 = vec.numBuffer2.Value;
 					Find<Button>(dialog, "btnOK").PerformClick();
 				});
-				Find<Button>(props, "btnNConfigure").PerformClick();
 				Assert.Equal(1000, opened);
 				Assert.Equal(6000, buffer);
 				Assert.Equal(6000, buffer2);

@@ -32,21 +32,16 @@ namespace LivestreamAddin.Tests
 			Control gui = ShowSocial(props, channel);
 			Assert.Equal("Demo", Find<Label>(gui, "lblChannelName").Text);
 			Find<TextBox>(gui, "txtDescription").Text = "Live tonight at 8";
-			int boxes = 0;
-			OnNextModal(box => { boxes++; box.Close(); });
-			Assert.False(props.UpdateChannel());
-			Assert.Equal(1, boxes);
+			Assert.Equal(1, ModalsDuring(() => Assert.False(props.UpdateChannel())));
 			Assert.NotEqual("Live tonight at 8", Description("demochannel"));
 
 			Find<Button>(gui, "btnContinue").PerformClick();
-			Assert.True(props.UpdateChannel());
+			Assert.Equal(0, ModalsDuring(() => Assert.True(props.UpdateChannel())));
 			Assert.Equal("Live tonight at 8", Description("demochannel"));
 			Assert.Equal("pnlStatus", gui.Controls[0].Name);
 
 			Find<TextBox>(gui, "txtDescription").Text = "Q & A";
-			OnNextModal(box => { boxes++; box.Close(); });
-			Assert.False(props.UpdateChannel());
-			Assert.Equal(2, boxes);
+			Assert.Equal(1, ModalsDuring(() => Assert.False(props.UpdateChannel())));
 			Assert.Equal("Live tonight at 8", Description("demochannel"));
 		}
 

@@ -58,21 +58,31 @@ namespace LivestreamAddin.Tests
 		}
 
 		/// <summary>
-		/// Runs the action on the next modal window, from a timer inside its modal loop.
+		/// Runs the action; a timer inside any modal loop it opens hands each modal window to
+		/// onModal, then closes it if it is still open. Gives the number of modal windows.
 		/// </summary>
-		public static void OnNextModal(Action<Form> action)
+		public static int ModalsDuring(Action action, Action<Form> onModal = null)
 		{
-			var timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
+			int count = 0;
+			using (var timer = new Timer { Interval = 100 })
 			{
-				Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal);
-				if (modal != null)
+				timer.Tick += delegate
 				{
-					timer.Dispose();
-					action(modal);
-				}
-			};
-			timer.Start();
+					Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && form.DialogResult == DialogResult.None);
+					if (modal != null)
+					{
+						count++;
+						onModal?.Invoke(modal);
+						if (modal.DialogResult == DialogResult.None)
+						{
+							modal.Close();
+						}
+					}
+				};
+				timer.Start();
+				action();
+			}
+			return count;
 		}
 	}
 }
