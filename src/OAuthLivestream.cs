@@ -43,11 +43,11 @@ namespace BriviRa.Quamelix.AddIn
 			}
 			XmlDocument doc = new XmlDocument();
 			try {
-				doc.Load(string.Format(
-					"http://channelguide.api.livestream.com/programguide?method={0}&user={1}&password={2}",
+				doc.LoadXml(WebRequest(AddinFramework.OAuthBase.Method.POST, apiUrl, string.Format(
+					"method={0}&user={1}&password={2}",
 					"getChannels",
 					HttpUtility.UrlEncode(username),
-					HttpUtility.UrlEncode(password)));
+					HttpUtility.UrlEncode(password))));
 				XmlNodeList channels = doc.SelectNodes("response/channels/channel");
 				Dictionary<string, string> dict = new Dictionary<string, string>();
 				foreach (XmlNode channel in channels) {

@@ -46,6 +46,7 @@ namespace BriviRa.Quamelix.AddIn
 				// these assignments must stay in this order.
 				pnlNFPS.Left = (int)Math.Round(pnlNBufferTime.Right - x1f);
 				pnlNResolution.Left = (int)Math.Round(pnlNFPS.Right - x1f);
+				pnlNExtra.Left = (int)Math.Round(pnlNResolution.Right - x1f);
 				// Returning here keeps the strict-CBR branch below from moving the panels a second
 				// time.
 				return;
@@ -619,11 +620,11 @@ namespace BriviRa.Quamelix.AddIn
 			int autoVod = 0;
 			// A missing or unparsable value leaves autoVod at 0, so the box starts unchecked. Any
 			// non-zero number checks it.
-			int.TryParse(Channel.GetRtmpConfig("autoVOD"), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out autoVod);
+			int.TryParse(Channel == null ? null : Channel.GetRtmpConfig("autoVOD"), NumberStyles.Integer, NumberFormatInfo.InvariantInfo, out autoVod);
 			chkAutoVod.Checked = autoVod != 0;
 
 			// An empty buffer time is shown as "0" so the label never appears blank.
-			lblNVBufferTime.Text = string.IsNullOrEmpty(Channel.BufferTime) ? "0" : Channel.BufferTime;
+			lblNVBufferTime.Text = Channel == null || string.IsNullOrEmpty(Channel.BufferTime) ? "0" : Channel.BufferTime;
 		}
 
         /// <summary>
@@ -821,7 +822,7 @@ namespace BriviRa.Quamelix.AddIn
 			{
 				
 				//Used to restore buffertime between states
-				(tempVec).bufferTime = Channel.BufferTime;
+				(tempVec).bufferTime = Channel == null ? lblNVBufferTime.Text : Channel.BufferTime;
 			}	// end if
 
 
@@ -847,9 +848,11 @@ namespace BriviRa.Quamelix.AddIn
 			{
 				
 				LivestreamAddin.VideoEncodingConfig liveVec = vec as LivestreamAddin.VideoEncodingConfig;
-				// The dialog result updates both the channel and the label, so a later OK saves
+				// The dialog result updates the label and any channel, so a later OK saves
 				// the same value.
-				lblNVBufferTime.Text = Channel.BufferTime = liveVec.bufferTime;
+				lblNVBufferTime.Text = liveVec.bufferTime;
+				if (Channel != null)
+					Channel.BufferTime = liveVec.bufferTime;
 			}
 			#endregion
 		}	// end of method

@@ -28,6 +28,7 @@ namespace LivestreamAddin.Tests
 				var box = Find<ComboBox>(props, "cboStreamChannel");
 				typeof(ComboBox).GetMethod("OnDropDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
 				Assert.Equal(new[] { "demochannel", "demolive" }, box.Items.Cast<string>());
+				Assert.DoesNotContain("demo123", Api.LastUrl);
 				Assert.Equal("http://www.livestream.com/demolive", props.OAuth.GetChannels()["demolive"]);
 			}
 		}

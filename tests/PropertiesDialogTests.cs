@@ -34,6 +34,22 @@ namespace LivestreamAddin.Tests
 		}
 
 		[Fact]
+		public void NewChannelTakesItsFlashBufferAndIsCreatedOnOk()
+		{
+			using (var props = ShowProps(null))
+			{
+				Assert.Equal("0", Find<Label>(props, "lblNVBufferTime").Text);
+				ModalsDuring(Find<Button>(props, "btnNConfigure").PerformClick, dialog =>
+				{
+					Find<NumericUpDown>(dialog, "numFlashBuffer").Value = 7;
+					Find<Button>(dialog, "btnOK").PerformClick();
+				});
+				Find<Button>(props, "btnOK").PerformClick();
+				Assert.Equal("7", props.Channel.BufferTime);
+			}
+		}
+
+		[Fact]
 		public void BufferTimePanelIsChainedIntoTheVideoRow()
 		{
 			using (var props = ShowProps(new Channel()))

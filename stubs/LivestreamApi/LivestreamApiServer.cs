@@ -23,6 +23,11 @@ namespace LivestreamApi
 		/// </summary>
 		public XmlDocument Accounts { get; private set; }
 
+		/// <summary>
+		/// The address of the last request served, query included.
+		/// </summary>
+		public string LastUrl { get; private set; }
+
 		public LivestreamApiServer(string accountsFile, int port)
 		{
 			Accounts = new XmlDocument();
@@ -62,6 +67,7 @@ namespace LivestreamApi
 				{
 					return;
 				}
+				LastUrl = context.Request.RawUrl;
 				NameValueCollection parms = context.Request.QueryString;
 				if (context.Request.HttpMethod == "POST")
 				{
