@@ -29,18 +29,18 @@ namespace BriviRa.Quamelix.AddIn
 			if (!this.pnlNPreset.Visible)
 			{
 				// calculate 8px gap (1px border, 6px padding, 1px border) in relation to pnlNPreset left and size
-					if (isHw)
-					{
-							// The shared border is kept by subtracting the DPI-scaled pixel x1f,
-							// so each panel's left border sits on the previous panel's right
-							// border. At 150% scaling x1f is 1.5, and a Right of 300 gives
-							// Math.Round(298.5), which is 298.
-							pnlNBufferTime.Left = (int)Math.Round(pnlNMaxKeyint.Right - x1f);
-					}
-					else
-					{
-							pnlNBufferTime.Left = (int)Math.Round(pnlNBuffer.Right - x1f);
-					}
+				if (isHw)
+				{
+					// The shared border is kept by subtracting the DPI-scaled pixel x1f,
+					// so each panel's left border sits on the previous panel's right
+					// border. At 150% scaling x1f is 1.5, and a Right of 300 gives
+					// Math.Round(298.5), which is 298.
+					pnlNBufferTime.Left = (int)Math.Round(pnlNMaxKeyint.Right - x1f);
+				}
+				else
+				{
+					pnlNBufferTime.Left = (int)Math.Round(pnlNBuffer.Right - x1f);
+				}
 
 				// Each Left is computed from the Right of the panel placed just before it, so
 				// these assignments must stay in this order.
@@ -627,7 +627,7 @@ namespace BriviRa.Quamelix.AddIn
 			lblNVBufferTime.Text = Channel == null || string.IsNullOrEmpty(Channel.BufferTime) ? "0" : Channel.BufferTime;
 		}
 
-        /// <summary>
+		/// <summary>
 		/// Used by the frontend to save the updated Data
 		/// </summary>
 		public void SaveHostDataStore()
