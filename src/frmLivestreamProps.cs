@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
 using BriviRa.Quamelix.AddinFramework;
-using BriviRa.Quamelix.AddIn;
 using LivestreamAddin;
 using QuameLix.ControlLibrary;
 
@@ -817,12 +816,12 @@ namespace BriviRa.Quamelix.AddIn
 			#region Base Processing
 			base.OnVideoEncodingConfigBeforeShowDialog(vec);
 			#endregion
-			LivestreamAddin.VideoEncodingConfig tempVec = vec as LivestreamAddin.VideoEncodingConfig;
-			if (tempVec != null)
+			LivestreamAddin.VideoEncodingConfig liveVec = vec as LivestreamAddin.VideoEncodingConfig;
+			if (liveVec != null)
 			{
 				
 				//Used to restore buffertime between states
-				(tempVec).bufferTime = Channel == null ? lblNVBufferTime.Text : Channel.BufferTime;
+				liveVec.bufferTime = Channel == null ? lblNVBufferTime.Text : Channel.BufferTime;
 			}	// end if
 
 
@@ -844,10 +843,10 @@ namespace BriviRa.Quamelix.AddIn
 			base.OnVideoEncodingConfigAfterShowDialog(vec);
 			#endregion
 			#region Extra
-			if (vec as LivestreamAddin.VideoEncodingConfig != null)
+			LivestreamAddin.VideoEncodingConfig liveVec = vec as LivestreamAddin.VideoEncodingConfig;
+			if (liveVec != null)
 			{
 				
-				LivestreamAddin.VideoEncodingConfig liveVec = vec as LivestreamAddin.VideoEncodingConfig;
 				// The dialog result updates the label and any channel, so a later OK saves
 				// the same value.
 				lblNVBufferTime.Text = liveVec.bufferTime;
